@@ -45,9 +45,10 @@ public static class Engine
 		else
 		{
 			var names = e.Split(':');
+			var toucher = GameObject.Find(names[0]);
 			var collider = GameObject.Find(names[1]).GetComponent<Collider>();
-			if (collider.isTrigger) GameObject.Find(names[0]).SendMessage("OnTriggerEnter", collider);
-			else GameObject.Find(names[0]).SendMessage("OnCollisionEnter", new Collision { collider = collider });
+			if (collider.isTrigger) toucher.SendMessage("OnTriggerEnter", collider);
+			else toucher.SendMessage("OnCollisionEnter", new Collision { collider = collider });
 		}
 		Frame();
 	}

@@ -78,7 +78,8 @@ namespace UnityEngine
 		public void LookAt(Transform target)
 		{
 			var d = target.position - position;
-			forward = new Vector3(d.x / d.magnitude, d.y / d.magnitude, d.z / d.magnitude);
+			float length = d.magnitude;
+			forward = new Vector3(d.x / length, d.y / length, d.z / length);
 		}
 	}
 
