@@ -54,7 +54,7 @@ public class animalManager : MonoBehaviour {
 				if (!isAnime) 
 				{
 					anim.Play ("door1Close");
-					anim.Play("door2open");
+					anim.Blend("door2open");
 					isAnime = true;
 					Debug.Log ("animation");
 				}	

@@ -108,11 +108,13 @@ namespace UnityEngine
 	public class Collision { public Collider collider; }
 	public class Rigidbody : Component { public bool isKinematic; }
 
+	// Every clip is on one layer: Play stops the others there, Blend leaves them playing.
 	public class Animation : Component
 	{
-		string playing;
-		public void Play(string name) => playing = name;
-		public bool IsPlaying(string name) => name == playing;
+		readonly HashSet<string> playing = new HashSet<string>();
+		public void Play(string name) { playing.Clear(); playing.Add(name); }
+		public void Blend(string name) => playing.Add(name);
+		public bool IsPlaying(string name) => playing.Contains(name);
 	}
 
 	public class AudioClip { public string name; }

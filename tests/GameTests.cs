@@ -60,7 +60,7 @@ public class GameTests
 	{
 		Run("1 800x480 down animal1:cage up");
 		Assert.True(Shown("animal2"));
-		Assert.True(Playing("finalTruck", "door2open"));
+		Assert.True(Playing("finalTruck", "door1Close") && Playing("finalTruck", "door2open"));
 		Assert.Equal(Engine.Get("animal2").transform.position, Engine.Get("FreeLookCameraRig").transform.position);
 		Assert.False(Shown("carControls"));
 		foreach (var e in "down animal2:cage up".Split(' ')) Engine.Event(e);
