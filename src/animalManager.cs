@@ -13,7 +13,7 @@ public class animalManager : MonoBehaviour {
 	public GameObject backdoor2;
 	public GameObject animalCamera;
 	Animation anim;
-	bool isAnime;
+	bool isAnim1;
 	bool isAnim2;
 	private Rigidbody rb;
 	/// <summary>
@@ -33,7 +33,7 @@ public class animalManager : MonoBehaviour {
 	public GameObject mapCamera;
 	// Use this for initialization
 	void Start () {
-		isAnime = false;
+		isAnim1 = false;
 		isAnim2 = false;
 		// Reset here because a static value survives scene reloads.
 		doorCounter = 0;
@@ -51,11 +51,11 @@ public class animalManager : MonoBehaviour {
 			if (doorCounter==1) 
 			{
 				//PLayAnimation to close the first door
-				if (!isAnime) 
+				if (!isAnim1) 
 				{
 					anim.Play ("door1Close");
 					anim.Blend("door2open");
-					isAnime = true;
+					isAnim1 = true;
 					Debug.Log ("animation");
 				}	
 				animal.SetActive (true);
