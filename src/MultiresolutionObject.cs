@@ -12,7 +12,7 @@ public class MultiresolutionObject : MonoBehaviour
     private SpriteRenderer render;
 	void Start () {
 	   Screen.orientation = ScreenOrientation.LandscapeLeft;
-	   render = (SpriteRenderer)gameObject.GetComponent<SpriteRenderer>().GetComponent<Renderer>();
+	   render = gameObject.GetComponent<SpriteRenderer>();
 	   
 	   Vector3 v_3 = Camera.main.WorldToScreenPoint(render.transform.localScale);
 	   float tmp_width = Screen.width;//获取屏幕的宽度

@@ -102,8 +102,7 @@ namespace UnityEngine
 		public Vector3 WorldToScreenPoint(Vector3 p) => new Vector3(p.x + Screen.width / 2f, p.y + Screen.height / 2f, p.z);
 	}
 
-	public class Renderer : Component { }
-	public class SpriteRenderer : Renderer { }
+	public class SpriteRenderer : Component { }
 	public class Collider : Component { public bool isTrigger; }
 	public class Collision { public Collider collider; }
 	public class Rigidbody : Component { public bool isKinematic; }
