@@ -14,21 +14,11 @@ public class MultiresolutionObject : MonoBehaviour
 	   Screen.orientation = ScreenOrientation.LandscapeLeft;
 	   render = gameObject.GetComponent<SpriteRenderer>();
 	   
-	   Vector3 v_3 = Camera.main.WorldToScreenPoint(render.transform.localScale);
 	   float tmp_width = Screen.width;//获取屏幕的宽度
 	   float tmp_height = Screen.height;
 	   float tmp_x = transform.localScale.x;
-	   float tmp_y = transform.localScale.y;
 	   
-	   float tmp_x1_HorizonConvert2Landspace_480 = tmp_x * 480/800 *tmp_height/tmp_width;
 	   float tmp_x1_Landspace2HorizonConvert_480 = tmp_x * 480/800 *tmp_width/tmp_height;
-	   float tmp_x2_Horizon2Landspace340_800 = tmp_x * 800/480 *tmp_width/tmp_height;
-	   float tmp_x2_Landspace2Horizon480_800 = tmp_x * 800/480 *tmp_height/tmp_width;
-
-	   float tmp_y1_HorizonConvert2Landspace_480 = tmp_y * 480/800 *tmp_height/tmp_width;
-	   float tmp_y1_Landspace2HorizonConvert_480 = tmp_y * 480/800 *tmp_width/tmp_height;
-	   float tmp_y2_Horizon2Landspace340_800 = tmp_y * 800/480 *tmp_width/tmp_height;
-	   float tmp_y2_Landspace2Horizon480_800 = tmp_y * 800/480 *tmp_height/tmp_width;
 
 	   // Only x scale changes. Factor is 480/800 * width/height: 1 at 800x480, about 1.067 at
 	   // 1920x1080.

@@ -95,12 +95,7 @@ namespace UnityEngine
 
 	public static class Debug { public static void Log(object message) => Console.WriteLine(message); }
 
-	public class Camera : Behaviour
-	{
-		public static Camera main => GameObject.all.FirstOrDefault(o => o.activeSelf && o.CompareTag("MainCamera"))?.GetComponent<Camera>();
-		// A plain orthographic mapping: a world unit is a pixel from the screen's centre.
-		public Vector3 WorldToScreenPoint(Vector3 p) => new Vector3(p.x + Screen.width / 2f, p.y + Screen.height / 2f, p.z);
-	}
+	public class Camera : Behaviour { }
 
 	public class SpriteRenderer : Component { }
 	public class Collider : Component { public bool isTrigger; }
