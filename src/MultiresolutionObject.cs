@@ -18,11 +18,11 @@ public class MultiresolutionObject : MonoBehaviour
 	   float tmp_height = Screen.height;
 	   float tmp_x = transform.localScale.x;
 	   
-	   float tmp_x1_Landspace2HorizonConvert_480 = tmp_x * 480/800 *tmp_width/tmp_height;
+	   float tmp_scale_x = tmp_x * 480/800 *tmp_width/tmp_height;
 
 	   // Only x scale changes. Factor is 480/800 * width/height: 1 at 800x480, about 1.067 at
 	   // 1920x1080.
-	   transform.localScale = new Vector3(tmp_x1_Landspace2HorizonConvert_480, transform.localScale.y, transform.localScale.z);
+	   transform.localScale = new Vector3(tmp_scale_x, transform.localScale.y, transform.localScale.z);
 	   
 	   // Position x uses the same factor as the scale, so sprite spacing stretches with the
 	   // sprite.
