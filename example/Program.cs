@@ -65,7 +65,6 @@ public static class Engine
 		game.levelCompletePanel = Add("levelCompletePanel", false);
 		game.levelFailedPanel = Add("levelFailedPanel", false);
 		var sprite = Add("sprite");
-		sprite.AddComponent<SpriteRenderer>();
 		sprite.AddComponent<MultiresolutionObject>();
 		sprite.transform.localPosition = new Vector3(2, 1, 3);
 		var arrow = Add("arrow").AddComponent<lookat>();

@@ -9,10 +9,8 @@ public class MultiresolutionObject : MonoBehaviour
     public float x;
     public float y;
 
-    private SpriteRenderer render;
 	void Start () {
 	   Screen.orientation = ScreenOrientation.LandscapeLeft;
-	   render = gameObject.GetComponent<SpriteRenderer>();
 	   
 	   float tmp_width = Screen.width;//获取屏幕的宽度
 	   float tmp_height = Screen.height;

@@ -97,7 +97,6 @@ namespace UnityEngine
 
 	public class Camera : Behaviour { }
 
-	public class SpriteRenderer : Component { }
 	public class Collider : Component { public bool isTrigger; }
 	public class Collision { public Collider collider; }
 	public class Rigidbody : Component { public bool isKinematic; }
